@@ -1,5 +1,6 @@
 using CCMDW;
 using System;
+using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Web;
 using CcBase;
@@ -78,8 +79,8 @@ namespace NorneRo
             else if (Sex == "M") patient.Gender = Gender.Male;
             else patient.Gender = Gender.Unknown;
 
-            if (Birthdate != "")
-                patient.Birthdate = Convert.ToDateTime(Birthdate);
+            if (Birthdate != "" && DateTime.TryParse(Birthdate, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime BirthdateValue))
+                patient.Birthdate = BirthdateValue;
 
             try
             {
