@@ -4,9 +4,9 @@ namespace NorneRo
     {
         static void Main(string[] args)
         {
-            NorveFenWelchAllynURI norveFenSpiroURI = new NorveFenWelchAllynURI();
+            NorveFenWelchAllynURI norveFenWelchAllynURI = new NorveFenWelchAllynURI();
 
-            norveFenSpiroURI.OpenPatient(args);
+            norveFenWelchAllynURI.OpenPatient(args);
         }
     }
 }
